@@ -1,0 +1,7 @@
+namespace DataTransfer.DTO
+{
+    public class ConfiguracoesDTO
+    {
+        public string MensagemDaOrdemDeCompra { get; set; }
+    }
+}
