@@ -66,6 +66,9 @@ namespace WelnoVia.ViewModels
 
                 viewServices.ShowWaitCursor();
                 RestClient.Post("AdministracaoAPI/ParametrosDeSistema/SalvaParametros", parametrosAtualizados);
+                // The saved values become the new snapshot, so a value changed back afterwards is
+                // sent too.
+                cloneDosParametros = Parametros.Select(p => p.Clona()).ToDictionary(p => p.Id);
                 // Refreshes the local settings cache only after the post returns, so other screens
                 // read the saved values.
                 Cache.Atualiza(new List<CacheBase> { Cache.ParametroDeSistemaCache });

@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.Integration;
 using Presentation.Infra.Context;
 
 namespace WelnoVia.Views
@@ -14,15 +16,31 @@ namespace WelnoVia.Views
             InitializeComponent();
         }
 
+        #region Events
+
+        /// <summary>
+        /// A tela de opções é WPF, hospedada num ElementHost; só abre no Windows.
+        /// </summary>
+        private void mnOpcoes_Click(object sender, EventArgs e)
+        {
+            var tela = new Form { MdiParent = this, Text = "Opções", ClientSize = new Size(900, 600) };
+            tela.Controls.Add(new ElementHost { Dock = DockStyle.Fill, Child = new UserControls.OpcoesUserControl(Handle) });
+            tela.Show();
+        }
+
+        #endregion
+
         #region Designer
 
         private MenuStrip menuPrincipal;
         private ToolStripMenuItem mnAdministracao;
+        private ToolStripMenuItem mnOpcoes;
 
         private void InitializeComponent()
         {
             menuPrincipal = new MenuStrip();
             mnAdministracao = new ToolStripMenuItem();
+            mnOpcoes = new ToolStripMenuItem();
             menuPrincipal.SuspendLayout();
             SuspendLayout();
 
@@ -31,8 +49,14 @@ namespace WelnoVia.Views
             menuPrincipal.Name = "menuPrincipal";
 
             // mnAdministracao
+            mnAdministracao.DropDownItems.AddRange(new ToolStripItem[] { mnOpcoes });
             mnAdministracao.Name = "mnAdministracao";
             mnAdministracao.Text = "Administração";
+
+            // mnOpcoes
+            mnOpcoes.Name = "mnOpcoes";
+            mnOpcoes.Text = "Opções";
+            mnOpcoes.Click += mnOpcoes_Click;
 
             // PrincipalView
             ClientSize = new Size(1024, 700);

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace WelnoVia.UserControls
+{
+    /// <summary>
+    /// Interaction logic for OpcoesEstoquesUserControl.xaml
+    /// </summary>
+    public partial class OpcoesEstoquesUserControl : UserControl
+    {
+        public OpcoesEstoquesUserControl()
+        {
+            InitializeComponent();
+        }
+    }
+}
