@@ -18,6 +18,11 @@ namespace WelnoVia.Views
 
         #region Events
 
+        private void mnTags_Click(object sender, EventArgs e)
+        {
+            new TagsView { MdiParent = this }.Show();
+        }
+
         /// <summary>
         /// A tela de opções é WPF, hospedada num ElementHost; só abre no Windows.
         /// </summary>
@@ -34,12 +39,14 @@ namespace WelnoVia.Views
 
         private MenuStrip menuPrincipal;
         private ToolStripMenuItem mnAdministracao;
+        private ToolStripMenuItem mnTags;
         private ToolStripMenuItem mnOpcoes;
 
         private void InitializeComponent()
         {
             menuPrincipal = new MenuStrip();
             mnAdministracao = new ToolStripMenuItem();
+            mnTags = new ToolStripMenuItem();
             mnOpcoes = new ToolStripMenuItem();
             menuPrincipal.SuspendLayout();
             SuspendLayout();
@@ -49,9 +56,14 @@ namespace WelnoVia.Views
             menuPrincipal.Name = "menuPrincipal";
 
             // mnAdministracao
-            mnAdministracao.DropDownItems.AddRange(new ToolStripItem[] { mnOpcoes });
+            mnAdministracao.DropDownItems.AddRange(new ToolStripItem[] { mnTags, mnOpcoes });
             mnAdministracao.Name = "mnAdministracao";
             mnAdministracao.Text = "Administração";
+
+            // mnTags
+            mnTags.Name = "mnTags";
+            mnTags.Text = "Tags";
+            mnTags.Click += mnTags_Click;
 
             // mnOpcoes
             mnOpcoes.Name = "mnOpcoes";

@@ -1,0 +1,9 @@
+namespace DataTransfer.DTO
+{
+    public class TagDTO
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public long TimeStamp { get; set; }
+    }
+}
