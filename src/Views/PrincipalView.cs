@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
+using DataTransfer.DTO;
 using Presentation.Infra.Context;
 
 namespace WelnoVia.Views
@@ -33,6 +34,14 @@ namespace WelnoVia.Views
             tela.Show();
         }
 
+        private void mnPerfil_Click(object sender, EventArgs e)
+        {
+            using (var view = new PerfilView(new PerfilDTO(), false))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
         #endregion
 
         #region Designer
@@ -41,6 +50,7 @@ namespace WelnoVia.Views
         private ToolStripMenuItem mnAdministracao;
         private ToolStripMenuItem mnTags;
         private ToolStripMenuItem mnOpcoes;
+        private ToolStripMenuItem mnPerfil;
 
         private void InitializeComponent()
         {
@@ -48,6 +58,7 @@ namespace WelnoVia.Views
             mnAdministracao = new ToolStripMenuItem();
             mnTags = new ToolStripMenuItem();
             mnOpcoes = new ToolStripMenuItem();
+            mnPerfil = new ToolStripMenuItem();
             menuPrincipal.SuspendLayout();
             SuspendLayout();
 
@@ -56,7 +67,7 @@ namespace WelnoVia.Views
             menuPrincipal.Name = "menuPrincipal";
 
             // mnAdministracao
-            mnAdministracao.DropDownItems.AddRange(new ToolStripItem[] { mnTags, mnOpcoes });
+            mnAdministracao.DropDownItems.AddRange(new ToolStripItem[] { mnTags, mnOpcoes, mnPerfil });
             mnAdministracao.Name = "mnAdministracao";
             mnAdministracao.Text = "Administração";
 
@@ -69,6 +80,11 @@ namespace WelnoVia.Views
             mnOpcoes.Name = "mnOpcoes";
             mnOpcoes.Text = "Opções";
             mnOpcoes.Click += mnOpcoes_Click;
+
+            // mnPerfil
+            mnPerfil.Name = "mnPerfil";
+            mnPerfil.Text = "Perfil de usuário";
+            mnPerfil.Click += mnPerfil_Click;
 
             // PrincipalView
             ClientSize = new Size(1024, 700);

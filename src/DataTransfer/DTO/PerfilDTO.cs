@@ -1,0 +1,12 @@
+namespace DataTransfer.DTO
+{
+    /// <summary>
+    /// Perfil de usuário.
+    /// </summary>
+    public class PerfilDTO
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public long TimeStamp { get; set; }
+    }
+}
