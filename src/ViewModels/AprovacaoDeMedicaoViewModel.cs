@@ -1,8 +1,8 @@
 using DataTransfer.DTO;
 using Facilities.classes;
-using IxsaVan;
-using IxsaVan.Interfaces;
-using IxsaVan.viewModel;
+using GRBase;
+using GRBase.Interfaces;
+using GRBase.viewModel;
 using Newtonsoft.Json;
 using Presentation.Infra.Collections;
 using System;

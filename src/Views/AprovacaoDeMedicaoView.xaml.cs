@@ -2,7 +2,6 @@ using DataTransfer.DTO;
 using WelnoVia.ViewModels;
 using System.Windows;
 using System.Windows.Input;
-using Facilities.Error;
 
 namespace WelnoVia.Views
 {
