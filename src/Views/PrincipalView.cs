@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using DataTransfer.DTO;
+using GRBase;
 using Presentation.Infra.Context;
 
 namespace WelnoVia.Views
@@ -24,10 +25,23 @@ namespace WelnoVia.Views
             new TagsView { MdiParent = this }.Show();
         }
 
-        /// <summary>
-        /// A tela de opções é WPF, hospedada num ElementHost; só abre no Windows.
-        /// </summary>
         private void mnOpcoes_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                AbreOpcoes();
+            }
+            catch (Exception ex)
+            {
+                new ViewServices().ShowError(ex);
+            }
+        }
+
+        /// <summary>
+        /// A tela de opções é WPF, hospedada num ElementHost; só abre no Windows (sob Mono falta o
+        /// WindowsFormsIntegration, e o erro é mostrado por quem chama).
+        /// </summary>
+        private void AbreOpcoes()
         {
             var tela = new Form { MdiParent = this, Text = "Opções", ClientSize = new Size(900, 600) };
             tela.Controls.Add(new ElementHost { Dock = DockStyle.Fill, Child = new UserControls.OpcoesUserControl(Handle) });
