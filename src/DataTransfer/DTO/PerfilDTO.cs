@@ -3,7 +3,7 @@ namespace DataTransfer.DTO
     /// <summary>
     /// Perfil de usuário.
     /// </summary>
-    public class PerfilDTO
+    public class PerfilDTO : IRegistroDTO
     {
         public int Id { get; set; }
         public string Nome { get; set; }

@@ -1,6 +1,6 @@
 namespace DataTransfer.DTO
 {
-    public class TagDTO
+    public class TagDTO : IRegistroDTO
     {
         public int Id { get; set; }
         public string Nome { get; set; }
