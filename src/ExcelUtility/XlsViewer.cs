@@ -1,10 +1,9 @@
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ClosedXML.Excel;
+using PdfUtility;
 
 namespace ExcelUtility
 {
@@ -38,14 +37,7 @@ namespace ExcelUtility
                 planilha.SaveAs(caminho);
             }
 
-            try
-            {
-                Process.Start(new ProcessStartInfo(caminho) { UseShellExecute = true });
-            }
-            catch (Win32Exception)
-            {
-                // No program for spreadsheets here: the written file is the result.
-            }
+            PdfViewer.View(caminho);
             return caminho;
         }
     }

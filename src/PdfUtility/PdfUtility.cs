@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -82,7 +83,7 @@ namespace PdfUtility
             return documento;
         }
 
-        private static double EscreveLinha(XGraphics grafico, XFont fonte, System.Collections.Generic.IEnumerable<string> textos, System.Collections.Generic.List<DataGridViewColumn> colunas, double escala, double y)
+        private static double EscreveLinha(XGraphics grafico, XFont fonte, IEnumerable<string> textos, List<DataGridViewColumn> colunas, double escala, double y)
         {
             var x = Margem;
             var i = 0;
@@ -112,7 +113,8 @@ namespace PdfUtility
     public static class PdfViewer
     {
         /// <summary>
-        /// Entrega o arquivo ao programa do sistema para PDF; sem um, o arquivo gravado é o resultado.
+        /// Entrega o arquivo (o PDF, ou a planilha do XlsViewer) ao programa do sistema para o seu
+        /// tipo; sem um, o arquivo gravado é o resultado.
         /// </summary>
         public static void View(string caminho)
         {
