@@ -76,14 +76,17 @@ namespace WelnoVia.ViewModels
 
         public bool Aprova()
         {
+            var situacao = aprovacao.CodigoDaSituacao;
+            var dataDaAvaliacao = aprovacao.DataDaAvaliacao;
+            var usuarioAvaliador = aprovacao.UsuarioAvaliador;
             try
             {
                 viewServices.ShowWaitCursor();
                 // Declining the confirmation returns false before any field is changed, so the
                 // approval stays untouched; the finally block still restores the cursor.
                 if (!viewServices.Confirm("Confirma aprovação da solicitação?")) return false;
-                // The status, evaluation date and evaluator are set on the DTO before the post, so
-                // if the post throws they remain changed in memory while the method returns false.
+                // The status, evaluation date and evaluator are set on the DTO before the post; if
+                // the post throws, the catch block restores them and the method returns false.
                 aprovacao.CodigoDaSituacao = Constantes.SituacaoDeAprovacaoVO.Aprovada.Codigo;
                 aprovacao.DataDaAvaliacao = DateTime.Now;
                 aprovacao.UsuarioAvaliador = new AprovacaoDTO.UsuarioDTO { Id = Login.Usuario.Id, Nome = Login.Usuario.Nome };
@@ -95,6 +98,9 @@ namespace WelnoVia.ViewModels
             }
             catch (Exception ex)
             {
+                aprovacao.CodigoDaSituacao = situacao;
+                aprovacao.DataDaAvaliacao = dataDaAvaliacao;
+                aprovacao.UsuarioAvaliador = usuarioAvaliador;
                 viewServices.ShowError(ex);
                 return false;
             }
@@ -106,6 +112,9 @@ namespace WelnoVia.ViewModels
 
         public bool Indefere()
         {
+            var situacao = aprovacao.CodigoDaSituacao;
+            var dataDaAvaliacao = aprovacao.DataDaAvaliacao;
+            var usuarioAvaliador = aprovacao.UsuarioAvaliador;
             try
             {
                 viewServices.ShowWaitCursor();
@@ -121,6 +130,9 @@ namespace WelnoVia.ViewModels
             }
             catch (Exception ex)
             {
+                aprovacao.CodigoDaSituacao = situacao;
+                aprovacao.DataDaAvaliacao = dataDaAvaliacao;
+                aprovacao.UsuarioAvaliador = usuarioAvaliador;
                 viewServices.ShowError(ex);
                 return false;
             }

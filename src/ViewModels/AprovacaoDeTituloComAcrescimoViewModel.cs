@@ -81,6 +81,9 @@ namespace WelnoVia.ViewModels
 
         public bool Aprova()
         {
+            var situacao = aprovacao.CodigoDaSituacao;
+            var dataDaAvaliacao = aprovacao.DataDaAvaliacao;
+            var usuarioAvaliador = aprovacao.UsuarioAvaliador;
             try
             {
                 // The wait cursor is set before the prompt. If the user declines, the finally
@@ -92,8 +95,8 @@ namespace WelnoVia.ViewModels
                     return false;
                 }
 
-                // These fields change on the local object before the post. If the post fails, they
-                // keep the new values even though nothing was saved.
+                // These fields change on the local object before the post. If the post fails, the
+                // catch block puts their previous values back.
                 aprovacao.CodigoDaSituacao = SituacaoDeAprovacaoVO.Aprovada.Codigo;
                 aprovacao.DataDaAvaliacao = DateTime.Now;
                 aprovacao.UsuarioAvaliador = new AprovacaoDTO.UsuarioDTO { Id = Login.Usuario.Id, Nome = Login.Usuario.Nome };
@@ -107,6 +110,10 @@ namespace WelnoVia.ViewModels
             }
             catch (Exception err)
             {
+                // Nothing was saved, so the request shows as it was and can be decided again.
+                aprovacao.CodigoDaSituacao = situacao;
+                aprovacao.DataDaAvaliacao = dataDaAvaliacao;
+                aprovacao.UsuarioAvaliador = usuarioAvaliador;
                 viewServices.ShowError(err);
                 return false;
             }
@@ -118,6 +125,9 @@ namespace WelnoVia.ViewModels
 
         public bool Indefere()
         {
+            var situacao = aprovacao.CodigoDaSituacao;
+            var dataDaAvaliacao = aprovacao.DataDaAvaliacao;
+            var usuarioAvaliador = aprovacao.UsuarioAvaliador;
             try
             {
                 viewServices.ShowWaitCursor();
@@ -139,6 +149,10 @@ namespace WelnoVia.ViewModels
             }
             catch (Exception err)
             {
+                // Nothing was saved, so the request shows as it was and can be decided again.
+                aprovacao.CodigoDaSituacao = situacao;
+                aprovacao.DataDaAvaliacao = dataDaAvaliacao;
+                aprovacao.UsuarioAvaliador = usuarioAvaliador;
                 viewServices.ShowError(err);
                 return false;
             }

@@ -56,7 +56,7 @@ namespace WelnoVia.Views
         /// <returns>true - Tag Editada</returns>
         public bool EditaTag(TagDTO tag, bool isModoConsulta)
         {
-            var view = new TagView(tag, isModoConsulta);
+            using var view = new TagView(tag, isModoConsulta);
             view.ShowDialog();
             // True only when the dialog closes with OK; cancelling or closing the window returns
             // false.
@@ -135,6 +135,11 @@ namespace WelnoVia.Views
 
         private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double click on a column header (row -1) opens no edit.
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             btAlterar_Click(btAlterar, null);
         }
 
@@ -204,7 +209,7 @@ namespace WelnoVia.Views
         {
             try
             {
-                var fConfiguracao = new  GRBase.generico.FConfiguraImpressao();
+                using var fConfiguracao = new  GRBase.generico.FConfiguraImpressao();
                 // Cancelling returns before the wait cursor is shown. The finally block still
                 // resets the cursor.
                 if (fConfiguracao.ShowDialog() != DialogResult.OK)

@@ -151,5 +151,24 @@ namespace WelnoVia.Tests
             Assert.False(resultado);
             Assert.Equal(2, caixas);
         }
+
+        [Fact]
+        public void PostQueFalha_DeixaASolicitacaoPendenteParaDecidirDeNovo()
+        {
+            var aprovacao = Lote(id: 999);
+            var lote = new AprovacaoDeTituloComAcrescimoViewModel(aprovacao);
+
+            foreach (var decide in new Func<bool>[] { lote.Aprova, lote.Indefere })
+            {
+                var resultado = true;
+                Sessao.RespondeCaixas(DialogResult.Yes, () => resultado = decide());
+
+                Assert.False(resultado);
+                Assert.Equal(1, aprovacao.CodigoDaSituacao);
+                Assert.Null(aprovacao.UsuarioAvaliador);
+                Assert.Null(aprovacao.DataDaAvaliacao);
+                Assert.True(lote.IsBotaoAprovarVisivel && lote.IsBotaoIndeferirVisivel);
+            }
+        }
     }
 }
