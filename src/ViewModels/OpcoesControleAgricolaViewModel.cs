@@ -137,10 +137,10 @@ namespace WelnoVia.ViewModels
         {
             // Find returns the first entry whose name matches exactly (case-sensitive); later
             // duplicates are never read or written.
-            var configFarol =
+            var parametro =
                 this.parametros.Find(
                     x => x.Nome == nomeParametro);
-            return configFarol != null && configFarol.ValorAsBool;
+            return parametro != null && parametro.ValorAsBool;
         }
 
         private void SetParametroSimNao(string nomeParametro, bool valor)

@@ -101,11 +101,11 @@ namespace WelnoVia.ViewModels
 
         private bool GetParametroBool(string nomeParametro)
         {
-            var configFarol =
+            var parametro =
                 this.parametros.Find(
                     x => x.Nome == nomeParametro);
             // Missing entry reads as false.
-            return configFarol != null && configFarol.ValorAsBool;
+            return parametro != null && parametro.ValorAsBool;
         }
 
         private void SetParametroSimNao(string nomeParametro, bool valor)

@@ -34,11 +34,11 @@ namespace WelnoVia.Views
                 case 0: this.AreaDeConteudo.Content = new OpcoesAdministracaoUserControl(); break;
                 case 1: this.AreaDeConteudo.Content = new OpcoesFinanceiroUserControl(); break;
                 case 2:
-                    var ucOpcoesConatibilidade = new OpcoesContabilidadeUserControl();
+                    var ucOpcoesContabilidade = new OpcoesContabilidadeUserControl();
                     // Only the accounting panel gets a view model, built from the parameter list
                     // loaded once with this view; switching panels never reloads it.
-                    ucOpcoesConatibilidade.DataContext = new OpcoesContabilidadeViewModel(this.viewModel.Parametros);
-                    this.AreaDeConteudo.Content = ucOpcoesConatibilidade;
+                    ucOpcoesContabilidade.DataContext = new OpcoesContabilidadeViewModel(this.viewModel.Parametros);
+                    this.AreaDeConteudo.Content = ucOpcoesContabilidade;
                     break;
             }
         }

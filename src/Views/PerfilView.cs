@@ -10,12 +10,12 @@ namespace WelnoVia.Views
 {
     public class PerfilView : GenericFormModal
     {
-        public PerfilView(PerfilDTO perfil, bool isMdoConsulta)
+        public PerfilView(PerfilDTO perfil, bool isModoConsulta)
         {
             InitializeComponent();
             // Created after InitializeComponent, so the controls exist when the view model gets
             // this view.
-            viewModel = new PerfilViewModel(this, perfil, isMdoConsulta);
+            viewModel = new PerfilViewModel(this, perfil, isModoConsulta);
         }
 
         private readonly PerfilViewModel viewModel;

@@ -93,7 +93,7 @@ namespace WelnoVia.Views
 
         #region Events
 
-        private void TagsViewView_Load(object sender, EventArgs e)
+        private void TagsView_Load(object sender, EventArgs e)
         {
             // Permissions and data source are set before AtualizaView, so the first load fills a
             // grid that is already bound.
@@ -102,7 +102,7 @@ namespace WelnoVia.Views
             viewModel.AtualizaView();
         }
 
-        private void TagsViewView_KeyDown(object sender, KeyEventArgs e)
+        private void TagsView_KeyDown(object sender, KeyEventArgs e)
         {
             // KeyPreview is true, so the form sees these keys before the focused control does.
             if (e.KeyCode == Keys.Insert)
@@ -470,8 +470,8 @@ namespace WelnoVia.Views
             MinimizeBox = false;
             Name = "TagsView";
             Text = "165 - Tags";
-            Load += TagsViewView_Load;
-            KeyDown += TagsViewView_KeyDown;
+            Load += TagsView_Load;
+            KeyDown += TagsView_KeyDown;
             ((ISupportInitialize)grid).EndInit();
             ((ISupportInitialize)detalheBindingSource).EndInit();
             tsDireitaSuperior.ResumeLayout(false);
