@@ -43,15 +43,14 @@ namespace WelnoVia.Views
                     this.AreaDeConteudo.Content = new OpcoesAdministracaoUserControl();
                     break;
                 case 1:
-                    var opFin = new OpcoesFinanceiroUserControl();
-                    this.AreaDeConteudo.Content = opFin;
+                    this.AreaDeConteudo.Content = new OpcoesFinanceiroUserControl();
                     break;
                 // The accounting pane gets a view model over the same Parametros that Salva
                 // persists, so edits there are saved by the Salvar button.
                 case 2:
-                    var ctb = new OpcoesContabilidadeUserControl();
-                    ctb.DataContext = new OpcoesContabilidadeViewModel(this.viewModel.Parametros);
-                    this.AreaDeConteudo.Content = ctb;
+                    var ucOpcoesContabilidade = new OpcoesContabilidadeUserControl();
+                    ucOpcoesContabilidade.DataContext = new OpcoesContabilidadeViewModel(this.viewModel.Parametros);
+                    this.AreaDeConteudo.Content = ucOpcoesContabilidade;
                     break;
                 // Fiscal and Estoque leave the current pane in place.
                 case 3:
